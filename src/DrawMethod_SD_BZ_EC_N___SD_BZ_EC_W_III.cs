@@ -21,7 +21,7 @@ namespace DrawMethod_Tunnel
         {
             // With no numeric inputs, the standard tunnel build runs instead and nothing here is
             // drawn.
-            if (d.Count() == 0)
+            if (d.Count == 0)
             {
                 this.BuildTunnel(tempIds);
                 return;
@@ -57,13 +57,13 @@ namespace DrawMethod_Tunnel
             var shd1 = shd.Select(n => new Point(-n.x, n.y, n.z)).ToList();
             shd1.Reverse();
             pts.AddRange(shd1);
-            pts.Add(new Point(shd1[shd1.Count() - 1].x, shd1[shd1.Count() - 1].y, shd1[shd1.Count() - 1].z - ecwqh));
+            pts.Add(new Point(shd1[shd1.Count - 1].x, shd1[shd1.Count - 1].y, shd1[shd1.Count - 1].z - ecwqh));
             shd1 = sqh.Select(n => new Point(-n.x, n.y, n.z)).ToList();
             pts.AddRange(shd1);
             // The inner arc is walked in reverse so it ends back near the starting leg, closing
             // the loop.
             sqh.Reverse(); pts.AddRange(sqh);
-            ulong id = CCreateObject.CreatePline(ref pts.ToArray()[0], pts.Count(), true);
+            ulong id = CCreateObject.CreatePline(ref pts.ToArray()[0], pts.Count, true);
             CCreateObject.ObjectTransform_Z(id, rota);
             CCreateObject.ObjectMove(id, new Point(), new Point(x, y, z));
             foreach (var v in s) Tools.AddXData(id, v.Key, v.Value);
